@@ -12,7 +12,7 @@ namespace Melridor
             string pageLink = "";
             try
             {
-                string myLinkBase = ApplicationBase.CONST_WebLinkGetRegistration;
+                string myLinkBase = ApplicationBaseCaller.CONST_WebLinkGetRegistration;
                 string myLinkInfo = "?id={0}&email={1}&inv={2}&name={3}";
                 pageLink = myLinkBase + String.Format(myLinkInfo,
                     Uri.EscapeDataString(userID),
@@ -154,7 +154,7 @@ namespace Melridor
             string pageLink = "";
             try
             {
-                string myLinkBase = ApplicationBase.CONST_WebLinkGetRegistration;
+                string myLinkBase = ApplicationBaseCaller.CONST_WebLinkGetRegistration;
                 string myLinkInfo = "?id={0}&email={1}&inv={2}&name={3}";
                 pageLink = myLinkBase + String.Format(myLinkInfo,
                     Uri.EscapeDataString("A"),

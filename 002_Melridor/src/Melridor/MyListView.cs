@@ -77,7 +77,7 @@ namespace Melridor
             // The swatch is 8x8 pixels, inset 4 from the top-left corner of the first column. It
             // is drawn after the text, so it covers it. Cell bounds at (0,20) give a swatch from
             // (4,24) to (12,32).
-            if (e.ColumnIndex == 0 && tn.BackColor != ApplicationBase.CONST_BACKCOLOR)
+            if (e.ColumnIndex == 0 && tn.BackColor != ApplicationBaseCaller.CONST_BACKCOLOR)
             {
                 e.Graphics.FillRectangle(new SolidBrush(tn.BackColor),
                     new Rectangle(e.Bounds.X + 4, e.Bounds.Y + 4, 8, 8));

@@ -68,6 +68,16 @@ namespace Melridor
 		
 		private void ApplyChanges()
 		{
+			MyTimer.Interval = RecurrenceType.None;
+			if (radioButtonOnce.Checked)
+			{
+				MyTimer.Interval = RecurrenceType.Once;
+				MyTimer.OneTimeDueDate = dateTimePickerOnce.Value.Date + dateTimePickerOnceTime.Value.TimeOfDay;
+			}
+			if (radioButtonDaily.Checked) MyTimer.Interval = RecurrenceType.Daily;
+			if (radioButtonMonthly.Checked) MyTimer.Interval = RecurrenceType.Monthly;
+			if (radioButtonYearly.Checked) MyTimer.Interval = RecurrenceType.Yearly;
+			if (radioButtonEvery.Checked) MyTimer.Interval = RecurrenceType.Every;
 		}
 		
 		/// <summary>

@@ -4,6 +4,11 @@ using System.Windows.Forms;
 
 namespace Melridor
 {
+    public class ThumbnailImage
+    {
+        public const int PAGE_STATUS_UNDEFINED = -1;
+    }
+
     #region Custom event argument
     public class ThumbnailImageEventArgs : EventArgs
     {

@@ -5,6 +5,7 @@ using System.Drawing;
 
 using Microsoft.Win32;
 using AddinExpress.MSO;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 using Melridor;
 

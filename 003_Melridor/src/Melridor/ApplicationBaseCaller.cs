@@ -1,4 +1,5 @@
 using System;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace Melridor
 {
@@ -9,6 +10,9 @@ namespace Melridor
 
         public const string APPPATH = "C:\\dev\\gumnotes\\gumnotes\\bin\\Debug\\GumNotes.exe";
         public static string StartupPath = "";
+        public const string CONST_WebLinkGetRegistration = "http://www.notesapp.example/registration";
+        // The colour of a new note; a note of any other colour shows its swatch in the list.
+        public static readonly System.Drawing.Color CONST_BACKCOLOR = System.Drawing.Color.FromArgb(255, 255, 192);
 
 
         public static void CallingApp(object obj)

@@ -6,6 +6,18 @@ namespace Melridor
     public class Logger
     {
         public static string _logs="";
+        public static string LOG { get { return _logs; } }
+
+        internal static void Debug(string p)
+        {
+            WriteLog(p);
+        }
+
+        internal static void Debug(string p, Exception ee)
+        {
+            WriteLog(p);
+        }
+
         internal static void LogToFile(string p, Exception ee)
         {
             WriteLog(p);
@@ -35,7 +47,7 @@ namespace Melridor
 
         }
 
-        private static string GetLogPath()
+        internal static string GetLogPath()
         {
             string sFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GumNotes");
             try

@@ -17,6 +17,13 @@ Guid("0006303C-0000-0000-C000-000000000046"), DefaultMember("Item"), TypeIdentif
         Attachment Add([In, MarshalAs(UnmanagedType.Struct)] object Source, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Type, [Optional, In, MarshalAs(UnmanagedType.Struct)] object Position, [Optional, In, MarshalAs(UnmanagedType.Struct)] object DisplayName);
     }
 
+    /// <summary>
+    /// An attachment that Attachments.Add returns; nothing here reads its members.
+    /// </summary>
+    public interface Attachment
+    {
+    }
+
     [TypeIdentifier("00062fff-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Outlook.OlAttachmentType")]
     public enum OlAttachmentType
     {

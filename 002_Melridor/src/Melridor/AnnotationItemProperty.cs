@@ -1,0 +1,13 @@
+namespace Melridor
+{
+    public enum AnnotationItemProperty
+    {
+        CreationDate,
+        Author,
+        Text,
+        Keywords,
+        Color,
+        ModifiedDate,
+        DueDate
+    }
+}

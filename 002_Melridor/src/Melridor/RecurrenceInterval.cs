@@ -1,0 +1,10 @@
+namespace Melridor
+{
+    public enum RecurrenceInterval
+    {
+        Minute,
+        Hour,
+        Week,
+        Day
+    }
+}

@@ -1,0 +1,12 @@
+namespace Melridor
+{
+    public enum RecurrenceType
+    {
+        None,
+        Once,
+        Daily,
+        Monthly,
+        Yearly,
+        Every
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melridor
+{
+    public enum TriggerEnum
+    {
+        Regular
+    }
+}
