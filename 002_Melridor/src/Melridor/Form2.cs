@@ -64,7 +64,7 @@ namespace Melridor
             labelSearch.Text = LanguageService.GetResourceString("xSearch");
             buttonDelete.Text = LanguageService.GetResourceString("xDelete");
             buttonReminder.Text = LanguageService.GetResourceString("xReminder");
-            listViewNotes.Columns.Add(LanguageService.GetResourceString("xText"), 220);
+            listViewNotes.Columns.Add(LanguageService.GetResourceString("xText"), 200);
             listViewNotes.Columns.Add(LanguageService.GetResourceString("xKeywords"), 90);
             listViewNotes.Columns.Add(LanguageService.GetResourceString("xAuthor"), 80);
             listViewNotes.Columns.Add(LanguageService.GetResourceString("xModified"), 120);
