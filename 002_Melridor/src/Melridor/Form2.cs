@@ -45,9 +45,9 @@ namespace Melridor
             {
                 using (MyWizardSheet wizard = new MyWizardSheet())
                     wizard.ShowDialog();
+                new Settings().Save();
             }
             _settings = Settings.Load();
-            _settings.Save();
 
             _notesPath = Path.Combine(Path.GetDirectoryName(Logger.GetLogPath()), "notes.xml");
             _notes = AnnotationList.LoadFromFile(_notesPath);

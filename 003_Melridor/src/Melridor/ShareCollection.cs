@@ -62,18 +62,21 @@ namespace Melridor
         internal string ToUnc(string path)
         {
             Share best = null;
+            string bestRoot = "";
             foreach (Share s in InnerList)
             {
                 string root = s.Path.TrimEnd('\\');
-                if (!s.IsFileSystem || root == "") continue;
-                bool inside = path.Equals(root, StringComparison.OrdinalIgnoreCase)
-                    || path.StartsWith(root + "\\", StringComparison.OrdinalIgnoreCase);
-                if (inside && (best == null || root.Length > best.Path.TrimEnd('\\').Length))
+                if (!s.IsFileSystem || root.Length <= bestRoot.Length) continue;
+                if (path.Equals(root, StringComparison.OrdinalIgnoreCase)
+                    || path.StartsWith(root + "\\", StringComparison.OrdinalIgnoreCase))
+                {
                     best = s;
+                    bestRoot = root;
+                }
             }
             if (best == null)
                 return path;
-            return @"\\" + Environment.MachineName + @"\" + best.NetName + path.Substring(best.Path.TrimEnd('\\').Length);
+            return @"\\" + Environment.MachineName + @"\" + best.NetName + path.Substring(bestRoot.Length);
         }
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
