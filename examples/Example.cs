@@ -37,8 +37,8 @@ static class Example
         Component<ADXCommandBarButton>(module).RaiseClick();
         Component<ADXWordAppEvents>(module).RaiseDocumentOpen(
             new Microsoft.Office.Interop.Word._Document { Name = "Report.docx", FullName = "/home/ann/Report.docx" });
-        Component<ADXExcelAppEvents>(module).RaiseSheetActivate(
-            new Microsoft.Office.Interop.Excel._Workbook { Name = "Budget.xlsx", FullName = "/home/ann/Budget.xlsx" });
+        Component<ADXExcelAppEvents>(module).RaiseSheetActivate(new Microsoft.Office.Interop.Excel._Worksheet { Parent =
+            new Microsoft.Office.Interop.Excel._Workbook { Name = "Budget.xlsx", FullName = "/home/ann/Budget.xlsx" } });
         AddinModule.AddinUnregister(typeof(AddinModule));
         Console.WriteLine("Add-in log:");
         Console.WriteLine(Logger.LOG.Substring(logStart));

@@ -76,4 +76,10 @@ namespace Microsoft.Office.Interop.Excel
         public string Name { get; set; }
         public string FullName { get; set; }
     }
+
+    /// <summary>A sheet; its Parent is the workbook that holds it.</summary>
+    public class _Worksheet
+    {
+        public object Parent { get; set; }
+    }
 }

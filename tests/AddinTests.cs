@@ -126,7 +126,7 @@ namespace GumNotes.Tests
             ADXExcelAppEvents excel = Component<ADXExcelAppEvents>();
             Excel._Workbook book = new Excel._Workbook { Name = "Budget.xlsx", FullName = "/home/ann/Budget.xlsx" };
             string line = "app:excel type:Document shown:\"Budget.xlsx\" match:\"/home/ann/Budget.xlsx\" filename:\"/home/ann/Budget.xlsx\" triggers:\"Budget.xlsx\"";
-            Assert.Equal(new[] { line, line }, Sent_(() => { excel.RaiseWindowActivate(book, null); excel.RaiseSheetActivate(book); }));
+            Assert.Equal(new[] { line, line }, Sent_(() => { excel.RaiseWindowActivate(book, null); excel.RaiseSheetActivate(new Excel._Worksheet { Parent = book }); }));
             Assert.Empty(Sent_(() => { excel.RaiseSheetActivate(null); excel.RaiseSheetActivate("a sheet"); }));
         }
 
@@ -145,10 +145,12 @@ namespace GumNotes.Tests
             new AddinModule().Startup(null);
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, ApplicationBaseCaller.StartupPath);
             module.RaiseError(new Exception("boom", new Exception("inner")));
+            module.RaiseError(new Exception("bang"));
             string log = Logger.LOG.Substring(start);
             Assert.Contains("Initialize at:" + ApplicationBaseCaller.StartupPath, log);
             Assert.Contains("startup at:" + ApplicationBaseCaller.StartupPath, log);
             Assert.Contains("errorboom inner", log);
+            Assert.Contains("errorbang", log);
         }
 
         [Fact]

@@ -48,7 +48,8 @@ namespace GumNotes.Tests
             Assert.Null(AnnotationList.LoadFromFile(Ui.NotesPath));
             File.WriteAllText(Ui.NotesPath, "<AnnotationList><Entries><AnnotationItem><CreationDate>x");
             Assert.Null(AnnotationList.LoadFromFile(Ui.NotesPath));
-            Assert.Equal(2, Logger.LOG.Substring(start).Split(new[] { "xml read\r\n" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("xml read System.IO.FileNotFoundException", Logger.LOG.Substring(start));
+            Assert.Contains("xml read System.InvalidOperationException", Logger.LOG.Substring(start));
         }
 
         [Fact]
@@ -282,12 +283,11 @@ namespace GumNotes.Tests
             string path = Logger.GetLogPath();
             Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GumNotes", "gumnotesaddinlog.txt"), path);
             Logger.LogToFile("first\r\nsecond");
-            Logger.Debug("dropped", new Exception("inner text"));
+            Logger.Debug("failed", new Exception("inner text"));
             string[] lines = File.ReadAllLines(path);
             Assert.EndsWith(ApplicationBaseCaller.VERSION + " first second", lines[lines.Length - 2]);
-            Assert.EndsWith(ApplicationBaseCaller.VERSION + " dropped", lines[lines.Length - 1]);
+            Assert.EndsWith(ApplicationBaseCaller.VERSION + " failed System.Exception: inner text", lines[lines.Length - 1]);
             Assert.Contains("first\r\nsecond\r\n", Logger.LOG);
-            Assert.DoesNotContain("inner text", Logger.LOG);
         }
     }
 }

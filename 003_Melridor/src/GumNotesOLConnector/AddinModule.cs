@@ -235,9 +235,7 @@ namespace GumNotesOLConnector
         {
             try
             {
-                // When the error has no InnerException this line throws, and the empty catch drops
-                // the whole log entry.
-                Logger.LogToFile("error" + e.ADXError.Message + " " + e.ADXError.InnerException.Message);
+                Logger.LogToFile("error" + e.ADXError.Message + " " + (e.ADXError.InnerException == null ? "" : e.ADXError.InnerException.Message));
             }
             catch (Exception ex)
             {
@@ -306,8 +304,6 @@ namespace GumNotesOLConnector
                 // Sheet and window events can arrive with no workbook, so null is skipped before
                 // any cast.
                 if (hostObj == null) return;
-                // SheetActivate supplies a sheet rather than a workbook, so this cast may yield
-                // null and the call below then throws into the catch.
                 Microsoft.Office.Interop.Excel._Workbook doc = hostObj as Microsoft.Office.Interop.Excel._Workbook;
                 ApplicationBaseCaller.CallExeExcel("Document", doc.Name,
                   GetUNCPath(doc.FullName), doc.Name,
@@ -352,13 +348,13 @@ namespace GumNotesOLConnector
         }
 
         /// <summary>
-        /// Sheet activation reports the workbook again, so switching sheets resends the same
-        /// document.
+        /// Sheet activation reports the sheet's workbook again, so switching sheets resends the
+        /// same document.
         /// </summary>
         private void adxExcelEvents_SheetActivate(object sender, object hostObj)
         {
-
-            OpenExcel(hostObj);
+            Microsoft.Office.Interop.Excel._Worksheet sheet = hostObj as Microsoft.Office.Interop.Excel._Worksheet;
+            OpenExcel(sheet == null ? null : sheet.Parent);
         }
 
         private void adxExcelEvents_SheetChange(object sender, object sheet, object range)

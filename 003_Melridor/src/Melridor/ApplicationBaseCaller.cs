@@ -137,13 +137,20 @@ namespace Melridor
         public static bool IsGumNotesRunning()
         {
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
-            for (int n = 0; n < processes.Length; n++)
+            try
             {
-                // ProcessName has no ".exe" and is compared in lower case. Any process named
-                // gumnotes counts.
-                if (processes[n].ProcessName.ToLower() == "gumnotes") return true;
+                for (int n = 0; n < processes.Length; n++)
+                {
+                    // ProcessName has no ".exe" and is compared in lower case. Any process named
+                    // gumnotes counts.
+                    if (processes[n].ProcessName.ToLower() == "gumnotes") return true;
+                }
+                return false;
             }
-            return false;
+            finally
+            {
+                foreach (System.Diagnostics.Process process in processes) process.Dispose();
+            }
         }
     }
 

@@ -15,12 +15,12 @@ namespace Melridor
 
         internal static void Debug(string p, Exception ee)
         {
-            WriteLog(p);
+            WriteLog(p + " " + ee);
         }
 
         internal static void LogToFile(string p, Exception ee)
         {
-            WriteLog(p);
+            WriteLog(p + " " + ee);
         }
 
         private static void WriteLog(string text)
