@@ -365,11 +365,10 @@ namespace Melridor
             {
                 XmlSerializer s = new XmlSerializer(this.GetType());
                 // FileMode.Create truncates the existing file first, so a failure partway through
-                // leaves a partial file. The stream is not closed if Serialize throws.
-                Stream FileStream = new FileStream(fn, FileMode.Create,
-                FileAccess.Write, FileShare.Read);
-                s.Serialize(FileStream, this);
-                FileStream.Close();
+                // leaves a partial file.
+                using (Stream FileStream = new FileStream(fn, FileMode.Create,
+                FileAccess.Write, FileShare.Read))
+                    s.Serialize(FileStream, this);
                 return true;
             }
             catch (Exception ex)
@@ -390,10 +389,8 @@ namespace Melridor
             {
                 XmlSerializer m = new XmlSerializer(typeof(AnnotationList));
                 // FileShare.ReadWrite lets a file still open for writing elsewhere be read.
-                FileStream f = new FileStream(p, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                a = (AnnotationList)m.Deserialize(f);
-                f.Close();
-                f = null;
+                using (FileStream f = new FileStream(p, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    a = (AnnotationList)m.Deserialize(f);
             }
             catch (Exception ex)
             {

@@ -73,14 +73,15 @@ namespace Melridor
             TextFormatFlags txtformat = TextFormatFlags.SingleLine;
             Support.DrawWithHighlighting(txt, _s, keyword, layoutRectangle, e.Graphics,
                 this.Font, textcolor, drawFormat, txtformat);
+            drawFormat.Dispose();
 
             // The swatch is 8x8 pixels, inset 4 from the top-left corner of the first column. It
             // is drawn after the text, so it covers it. Cell bounds at (0,20) give a swatch from
             // (4,24) to (12,32).
             if (e.ColumnIndex == 0 && tn.BackColor != ApplicationBaseCaller.CONST_BACKCOLOR)
             {
-                e.Graphics.FillRectangle(new SolidBrush(tn.BackColor),
-                    new Rectangle(e.Bounds.X + 4, e.Bounds.Y + 4, 8, 8));
+                using (SolidBrush swatch = new SolidBrush(tn.BackColor))
+                    e.Graphics.FillRectangle(swatch, new Rectangle(e.Bounds.X + 4, e.Bounds.Y + 4, 8, 8));
             }
         }
         #endregion

@@ -175,7 +175,7 @@ namespace Melridor
 
         internal static object GetTrimmedContent(string text, int p)
         {
-            string sub = "";
+            string sub = text;
             if (text.Length > p)
                 sub = text.Substring(0, p);
             return "<" + sub + ">";
