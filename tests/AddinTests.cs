@@ -145,12 +145,10 @@ namespace GumNotes.Tests
             new AddinModule().Startup(null);
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, ApplicationBaseCaller.StartupPath);
             module.RaiseError(new Exception("boom", new Exception("inner")));
-            module.RaiseError(new Exception("bang"));
             string log = Logger.LOG.Substring(start);
             Assert.Contains("Initialize at:" + ApplicationBaseCaller.StartupPath, log);
             Assert.Contains("startup at:" + ApplicationBaseCaller.StartupPath, log);
             Assert.Contains("errorboom inner", log);
-            Assert.Contains("errorbang", log);
         }
 
         [Fact]

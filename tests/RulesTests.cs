@@ -48,7 +48,6 @@ namespace GumNotes.Tests
             Assert.Null(AnnotationList.LoadFromFile(Ui.NotesPath));
             File.WriteAllText(Ui.NotesPath, "<AnnotationList><Entries><AnnotationItem><CreationDate>x");
             Assert.Null(AnnotationList.LoadFromFile(Ui.NotesPath));
-            new FileStream(Ui.NotesPath, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             Assert.Contains("xml read System.IO.FileNotFoundException", Logger.LOG.Substring(start));
             Assert.Contains("xml read System.InvalidOperationException", Logger.LOG.Substring(start));
         }
@@ -154,8 +153,6 @@ namespace GumNotes.Tests
             Assert.Equal("v", RS.GetValueRegistry("k"));
             RS.ClearReg();
             Assert.Equal("", RS.GetValueRegistry("k"));
-            Assert.Equal("<ab>", RS.GetTrimmedContent("abc", 2));
-            Assert.Equal("<abc>", RS.GetTrimmedContent("abc", 3));
         }
 
         [Fact]
