@@ -15,7 +15,7 @@ namespace Melridor
 
         internal static void Debug(string p, Exception ee)
         {
-            WriteLog(p + " " + ee);
+            LogToFile(p, ee);
         }
 
         internal static void LogToFile(string p, Exception ee)
