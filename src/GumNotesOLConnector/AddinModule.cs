@@ -208,7 +208,7 @@ namespace GumNotesOLConnector
                 // The start-up path is set in both Initialize and StartupComplete, so whichever
                 // runs first gives ApplicationBaseCaller a base directory.
                 ApplicationBaseCaller.StartupPath = this.ADXAppDomain.BaseDirectory;
-                Logger.LogToFile("Initialize at:" + (string)ApplicationBaseCaller.StartupPath);
+                Logger.LogToFile("Initialize at:" + ApplicationBaseCaller.StartupPath);
 
             }
             catch (Exception ex)
@@ -222,7 +222,7 @@ namespace GumNotesOLConnector
             {
                 Logger.LogToFile("startup");
                 ApplicationBaseCaller.StartupPath = this.ADXAppDomain.BaseDirectory;
-                Logger.LogToFile("startup at:" + (string)ApplicationBaseCaller.StartupPath);
+                Logger.LogToFile("startup at:" + ApplicationBaseCaller.StartupPath);
 
             }
             catch (Exception ex)
@@ -250,14 +250,11 @@ namespace GumNotesOLConnector
         public static string GetUNCPath(string path)
         {
 
-            ShareCollection shi;
             string uncpath;
 
             try
             {
 
-                // The value read into shi is never used; only PathToUnc supplies the result.
-                shi = ShareCollection.LocalShares;
                 uncpath = ShareCollection.PathToUnc(path);
 
                

@@ -187,14 +187,12 @@ namespace Melridor
 
                 {
                     DateTime d1;
-                    bool ok1;
                     DateTime d2;
-                    bool ok2;
                     // Only the out dates matter here. An item that is not due still yields its
                     // stored date for Once, and MinValue otherwise, so notes without a reminder
                     // sort first when ascending.
-                    ok1 = x1.IsDue(DateTime.Now, out d1);
-                    ok2 = x2.IsDue(DateTime.Now, out d2);
+                    x1.IsDue(DateTime.Now, out d1);
+                    x2.IsDue(DateTime.Now, out d2);
 
                     if (propertyToSort == AnnotationItemProperty.DueDate)
                         return d1.CompareTo(d2);

@@ -76,10 +76,9 @@ namespace Melridor
 
         }
 
-        public static void StartApplication(string p1, string args)
+        public static void StartApplication(string path, string args)
         {
-            Logger.LogToFile("CALL "+ p1 + " "+args);
-            string path=p1;
+            Logger.LogToFile("CALL "+ path + " "+args);
             try
             {
                 // If no GumNotes.exe is found next to StartupPath, the fixed APPPATH is used

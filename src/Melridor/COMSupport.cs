@@ -35,8 +35,7 @@ namespace Melridor
 			string typename="";
 			// A null object is tallied in one shared "null" bucket instead of failing on GetType.
 			if(obj==null) typename="null"; else typename=obj.GetType().ToString();
-			bool ex = _typeCounters.ContainsKey(typename);
-			if (!ex) _typeCounters.Add(typename, new COMSupportItem());
+			if (!_typeCounters.ContainsKey(typename)) _typeCounters.Add(typename, new COMSupportItem());
 			return (COMSupportItem)_typeCounters[typename];
 		}
 

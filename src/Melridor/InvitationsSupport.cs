@@ -20,8 +20,7 @@ namespace Melridor
                     Uri.EscapeDataString(invitation),
                     Uri.EscapeDataString(name));
                 Logger.LogToFile("send: " + pageLink); 
-                System.Diagnostics.Process evidenceProc
-                    = System.Diagnostics.Process.Start(pageLink);
+                System.Diagnostics.Process.Start(pageLink);
             }
             catch
             {
@@ -162,8 +161,7 @@ namespace Melridor
                     Uri.EscapeDataString("B"),
                     Uri.EscapeDataString(name));
                 Logger.LogToFile("send: " + pageLink);
-                System.Diagnostics.Process evidenceProc
-                    = System.Diagnostics.Process.Start(pageLink);
+                System.Diagnostics.Process.Start(pageLink);
             }
             catch
             {

@@ -36,8 +36,6 @@ namespace Melridor
         #region Text highlighting
         private void MyListView_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
-            string _s = _searchstring;
-
             // With owner drawing the selection is not painted for us, so selected rows are filled
             // here.
             if (e.Item.Selected)
@@ -55,7 +53,7 @@ namespace Melridor
             {
                 // Keywords are matched case-insensitively inside the search text. When several
                 // match, the last one in the array is the one highlighted.
-                if (_s.ToLower().Contains(keywords[i].ToLower()))
+                if (_searchstring.ToLower().Contains(keywords[i].ToLower()))
                 {
                     keyword = keywords[i];
                 }
@@ -71,7 +69,7 @@ namespace Melridor
             StringFormat drawFormat = new StringFormat();
             drawFormat.FormatFlags = StringFormatFlags.NoWrap | StringFormatFlags.LineLimit;
             TextFormatFlags txtformat = TextFormatFlags.SingleLine;
-            Support.DrawWithHighlighting(txt, _s, keyword, layoutRectangle, e.Graphics,
+            Support.DrawWithHighlighting(txt, _searchstring, keyword, layoutRectangle, e.Graphics,
                 this.Font, textcolor, drawFormat, txtformat);
             drawFormat.Dispose();
 
