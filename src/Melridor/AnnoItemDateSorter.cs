@@ -15,10 +15,10 @@ namespace Melridor
 
         public int Compare(object x, object y)
         {
-            AnnotationItem photo1 = x as AnnotationItem;
-            AnnotationItem photo2 = y as AnnotationItem;
+            AnnotationItem item1 = x as AnnotationItem;
+            AnnotationItem item2 = y as AnnotationItem;
             // The operands are swapped to give descending ticks, for example 200 sorts before 100.
-            return (photo2.ModifiedDate.Ticks).CompareTo(photo1.ModifiedDate.Ticks);
+            return (item2.ModifiedDate.Ticks).CompareTo(item1.ModifiedDate.Ticks);
         }
     }
 }

@@ -364,9 +364,9 @@ namespace Melridor
                 XmlSerializer s = new XmlSerializer(this.GetType());
                 // FileMode.Create truncates the existing file first, so a failure partway through
                 // leaves a partial file.
-                using (Stream FileStream = new FileStream(fn, FileMode.Create,
+                using (Stream stream = new FileStream(fn, FileMode.Create,
                 FileAccess.Write, FileShare.Read))
-                    s.Serialize(FileStream, this);
+                    s.Serialize(stream, this);
                 return true;
             }
             catch (Exception ex)
@@ -380,14 +380,14 @@ namespace Melridor
         /// Returns null on any failure, including a missing file or bad XML, and logs the error
         /// instead of throwing. Callers must check for null.
         /// </summary>
-        internal static AnnotationList ReadFromXML(string p)
+        internal static AnnotationList ReadFromXML(string path)
         {
             AnnotationList a = null;
             try
             {
                 XmlSerializer m = new XmlSerializer(typeof(AnnotationList));
                 // FileShare.ReadWrite lets a file still open for writing elsewhere be read.
-                using (FileStream f = new FileStream(p, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (FileStream f = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     a = (AnnotationList)m.Deserialize(f);
             }
             catch (Exception ex)
@@ -418,12 +418,12 @@ namespace Melridor
         /// <summary>
         /// Removes only the first entry with this MYID.
         /// </summary>
-        internal void RemoveItemMyID(string p)
+        internal void RemoveItemMyID(string myid)
         {
             for (int i = 0; i < _Entries.Count; i++)
             {
                 AnnotationItem x = (AnnotationItem)_Entries[i];
-                if (x.MYID == p)
+                if (x.MYID == myid)
                 {
                     _Entries.Remove(x);
                     break;
@@ -435,12 +435,12 @@ namespace Melridor
         /// Matches on Trigger with an exact, case-sensitive comparison, and returns the first hit
         /// or null.
         /// </summary>
-        internal VisitItem GetVisit( string p )
+        internal VisitItem GetVisit( string trigger )
         {
             for (int i = 0; i < _Visits.Count; i++)
             {
                 VisitItem x = (VisitItem)_Visits[i];
-                if (x.Trigger == p)
+                if (x.Trigger == trigger)
                     return x;
             }
             return null;
@@ -452,14 +452,14 @@ namespace Melridor
         }
 
         /// <summary>
-        /// Returns the first entry whose SNKey equals p, or null.
+        /// Returns the first entry whose SNKey equals snKey, or null.
         /// </summary>
-        internal AnnotationItem GetItemBYSNKey(string p)
+        internal AnnotationItem GetItemBYSNKey(string snKey)
         {
             for (int i = 0; i < _Entries.Count; i++)
             {
                 AnnotationItem x = (AnnotationItem)_Entries[i];
-                if (x.SNKey == p)
+                if (x.SNKey == snKey)
                 {
                     return x;
                 }

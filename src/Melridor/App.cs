@@ -10,7 +10,7 @@ namespace Melridor
     /// </summary>
     public class App : Microsoft.VisualBasic.ApplicationServices.WindowsFormsApplicationBase
     {
-        private Form2 _m = null;
+        private Form2 _mainForm = null;
         public bool _exit = false;
 
         public App()
@@ -61,7 +61,7 @@ namespace Melridor
         /// Reentrancy guard: a call made while a start is still running returns at once and drops
         /// its arguments.
         /// </summary>
-        internal void Start(System.Collections.ObjectModel.ReadOnlyCollection<string> readOnlyCollection)
+        internal void Start(System.Collections.ObjectModel.ReadOnlyCollection<string> commandLine)
         {
             if (_starting == true)
                 return;
@@ -72,15 +72,15 @@ namespace Melridor
             {
                 // The form is recreated if it was disposed, so a launch after the window closed
                 // still has a target.
-                if (_m == null || _m.IsDisposed)
+                if (_mainForm == null || _mainForm.IsDisposed)
                 {
-                    _m = new Form2();
-                    MainForm = _m;
+                    _mainForm = new Form2();
+                    MainForm = _mainForm;
 
                     Melridor.Logger.LogToFile("done creation");
                 }
 
-                _m.SetCurrentProcessFromAPI(readOnlyCollection);
+                _mainForm.SetCurrentProcessFromAPI(commandLine);
             }
             catch (Exception ex)
             {

@@ -148,7 +148,7 @@ namespace Melridor
         }
 
         internal static void RequestBetaTeam(string name,
-                string p, string p_2, string email)
+                string invitation, string userID, string email)
         {
             string pageLink = "";
             try

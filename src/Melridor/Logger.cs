@@ -8,19 +8,19 @@ namespace Melridor
         public static string _logs="";
         public static string LOG { get { return _logs; } }
 
-        internal static void Debug(string p)
+        internal static void Debug(string text)
         {
-            WriteLog(p);
+            WriteLog(text);
         }
 
-        internal static void Debug(string p, Exception ee)
+        internal static void Debug(string text, Exception ex)
         {
-            LogToFile(p, ee);
+            LogToFile(text, ex);
         }
 
-        internal static void LogToFile(string p, Exception ee)
+        internal static void LogToFile(string text, Exception ex)
         {
-            WriteLog(p + " " + ee);
+            WriteLog(text + " " + ex);
         }
 
         private static void WriteLog(string text)
@@ -66,9 +66,9 @@ namespace Melridor
             return sFilePath;
         }
 
-        internal static void LogToFile(string p)
+        internal static void LogToFile(string text)
         {
-            WriteLog(p);
+            WriteLog(text);
         }
 
 

@@ -24,11 +24,11 @@ namespace Melridor
 		private System.ComponentModel.IContainer components = null;
 
 		/// <summary>
-		/// ws must not be null, since its Font is read before the controls are built.
+		/// sheet must not be null, since its Font is read before the controls are built.
 		/// </summary>
-		public MiddlePageInfo2(MyWizardSheet ws)
+		public MiddlePageInfo2(MyWizardSheet sheet)
 		{
-			_Sheet = ws;
+			_Sheet = sheet;
 			// Setting Font before InitializeComponent lets the designer-built controls inherit the
 			// sheet font.
 			this.Font = _Sheet.Font;

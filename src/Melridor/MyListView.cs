@@ -46,8 +46,8 @@ namespace Melridor
 
 
             // Every row is expected to carry an AnnotationItem in its Tag.
-            AnnotationItem tn = e.Item.Tag as AnnotationItem;
-            string[] keywords = tn.GetKeywords();
+            AnnotationItem note = e.Item.Tag as AnnotationItem;
+            string[] keywords = note.GetKeywords();
             string keyword = "";
             for (int i = 0; i < keywords.Length; i++)
             {
@@ -76,9 +76,9 @@ namespace Melridor
             // The swatch is 8x8 pixels, inset 4 from the top-left corner of the first column. It
             // is drawn after the text, so it covers it. Cell bounds at (0,20) give a swatch from
             // (4,24) to (12,32).
-            if (e.ColumnIndex == 0 && tn.BackColor != ApplicationBaseCaller.CONST_BACKCOLOR)
+            if (e.ColumnIndex == 0 && note.BackColor != ApplicationBaseCaller.CONST_BACKCOLOR)
             {
-                using (SolidBrush swatch = new SolidBrush(tn.BackColor))
+                using (SolidBrush swatch = new SolidBrush(note.BackColor))
                     e.Graphics.FillRectangle(swatch, new Rectangle(e.Bounds.X + 4, e.Bounds.Y + 4, 8, 8));
             }
         }

@@ -173,11 +173,11 @@ namespace Melridor
             return (txt);
         }
 
-        internal static object GetTrimmedContent(string text, int p)
+        internal static object GetTrimmedContent(string text, int maxLength)
         {
             string sub = text;
-            if (text.Length > p)
-                sub = text.Substring(0, p);
+            if (text.Length > maxLength)
+                sub = text.Substring(0, maxLength);
             return "<" + sub + ">";
         }
 

@@ -13,22 +13,22 @@ namespace Melridor
 			
 		}
 		
-		public Trigger(ProcessInfo id )
+		public Trigger(ProcessInfo process )
 		{
-			if (id.ID!="")
-			_ID = id.ID;
+			if (process.ID!="")
+			_ID = process.ID;
 			
 		}
 		/// <summary>
 		/// Cuts at the first "___", then strips prefixes anywhere in the text, three passes for
 		/// stacked ones. Example: "RE: AW: Plan___x" gives "plan". Null input throws.
 		/// </summary>
-		public static string NormSubject(string p1) {
-			string r = p1;
+		public static string NormSubject(string subject) {
+			string r = subject;
 			r = r.ToLower();
-                if (p1.IndexOf("___")!=-1)
+                if (subject.IndexOf("___")!=-1)
                     {
-                    int i= p1.IndexOf("___");
+                    int i= subject.IndexOf("___");
                     r= r.Substring(0, i);               
                     }
 
@@ -88,7 +88,7 @@ namespace Melridor
 			return "+"+ID+" +"+SecondaryTriggers;
 		}
 
-		string[] _sts=null;
+		string[] _secondaries=null;
 		/// <summary>
 		/// Checks the whole ID, then the normalized ID, then each non-empty ';' entry as a
 		/// substring of the normalized target. Null target throws.
@@ -111,14 +111,14 @@ namespace Melridor
                 }
                 // Split once and cached; changing SecondaryTriggers later does not refresh the
                 // cache.
-                if (_sts==null) _sts = SecondaryTriggers.ToLower().Split(';');
+                if (_secondaries==null) _secondaries = SecondaryTriggers.ToLower().Split(';');
                 string targetN = NormSubject(target).ToLower();
-                for(int i=0; i< _sts.Length; i++)
+                for(int i=0; i< _secondaries.Length; i++)
                 {
-                    string ss = _sts[i].Trim().ToLower();
-                    if (ss != "" && targetN.Contains(ss))
+                    string secondary = _secondaries[i].Trim().ToLower();
+                    if (secondary != "" && targetN.Contains(secondary))
                     {
-                    	Logger.LogToFile("ID matches secondary for :>"+ID+"< secondary <"+ss+"> is contained in "+targetN);
+                    	Logger.LogToFile("ID matches secondary for :>"+ID+"< secondary <"+secondary+"> is contained in "+targetN);
                         return true;
                     }
                 }
