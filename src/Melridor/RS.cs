@@ -168,9 +168,7 @@ namespace Melridor
 
         public static string GetPlainRegistryOverview()
         {
-            String txt = "";
-
-            return (txt);
+            return "";
         }
 
         internal static object GetTrimmedContent(string text, int maxLength)
