@@ -49,7 +49,6 @@ namespace GumNotes.Tests
                 .Where(l => l.Contains(call)).Select(l => l.Substring(l.IndexOf(call) + call.Length).Trim()).ToArray();
         }
 
-        // J19
         [Fact]
         public void OneSelectedMailSendsItsCommandLineAndOtherSelectionsNothing()
         {
@@ -109,7 +108,6 @@ namespace GumNotes.Tests
             }
         }
 
-        // J20
         [Fact]
         public void WordDocumentSendsItsNameAndPath()
         {
@@ -119,7 +117,6 @@ namespace GumNotes.Tests
             Assert.Equal(new[] { line, line }, Sent_(() => { word.RaiseDocumentOpen(doc); word.RaiseWindowActivate(doc, null); }));
         }
 
-        // J21
         [Fact]
         public void ExcelWorkbookSendsItsNameAndPathAndNoWorkbookNothing()
         {
@@ -130,7 +127,6 @@ namespace GumNotes.Tests
             Assert.Empty(Sent_(() => { excel.RaiseSheetActivate(null); excel.RaiseSheetActivate("a sheet"); }));
         }
 
-        // J22
         [Fact]
         public void RegisterStartupAndErrorsFollowTheHost()
         {
@@ -169,7 +165,6 @@ namespace GumNotes.Tests
 
     public class ColumnTests
     {
-        // J23
         [Fact]
         public void ColumnGivesItsInfoAndItemDataWhileRegistered()
         {

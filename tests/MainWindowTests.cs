@@ -45,7 +45,6 @@ namespace GumNotes.Tests
                 .Invoke(list, new object[] { new ColumnClickEventArgs(column) });
         }
 
-        // J2
         [Fact]
         public void FirstStartShowsTheWizardThenListsTheNotesNewestFirst()
         {
@@ -74,7 +73,6 @@ namespace GumNotes.Tests
             Assert.Equal(new[] { "older", "plan", "ann", older.ModifiedDate.ToString(), "" }, cells);
         }
 
-        // J3
         [Fact]
         public void CommandLineShowsTheItemsNotesAndASecondStartHandsOnItsOwn()
         {
@@ -107,7 +105,6 @@ namespace GumNotes.Tests
             Assert.Equal(new[] { "for the plan" }, rows);
         }
 
-        // J4
         [Fact]
         public void AddSavesANoteForTheCurrentItem()
         {
@@ -137,7 +134,6 @@ namespace GumNotes.Tests
             Assert.True((DateTime.Now - saved.CreationDate).TotalMinutes < 1);
         }
 
-        // J5
         [Fact]
         public void DeleteRemovesTheSelectedNoteFromTheFile()
         {
@@ -154,7 +150,6 @@ namespace GumNotes.Tests
             Assert.Equal("keep", AnnotationList.LoadFromFile(Ui.NotesPath).Entries.Single().PlainText);
         }
 
-        // J6
         [Fact]
         public void SearchHighlightsTheTextAndAColouredNoteShowsItsSwatch()
         {
@@ -191,7 +186,6 @@ namespace GumNotes.Tests
             Assert.Equal(64, redPixels);
         }
 
-        // J7
         [Fact]
         public void ColumnClickSortsByItsPropertyAndASecondClickReverses()
         {
@@ -211,7 +205,6 @@ namespace GumNotes.Tests
             });
         }
 
-        // J8
         [Fact]
         public void ReminderOnceIsKeptOnTheNoteAndCancelChangesNothing()
         {
@@ -273,7 +266,6 @@ namespace GumNotes.Tests
             });
         }
 
-        // J9
         [Fact]
         public void WizardShowsItsPageAndNextOnTheLastPageCloses()
         {

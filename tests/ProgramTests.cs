@@ -7,7 +7,7 @@ namespace GumNotes.Tests
 {
     public class ProgramTests
     {
-        // J1: a start as a user makes it stops at the beta message and creates no main window.
+        // A start as a user stops at the beta message and creates no main window.
         [Fact]
         public void StartStopsAtTheBetaMessage()
         {

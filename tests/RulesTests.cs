@@ -10,7 +10,6 @@ namespace GumNotes.Tests
 {
     public class NotesFileTests
     {
-        // J10
         [Fact]
         public void SaveAndLoadKeepNotesWithTimerTriggerAndVisits()
         {
@@ -77,7 +76,6 @@ namespace GumNotes.Tests
 
     public class TriggerTests
     {
-        // J11
         [Fact]
         public void NormSubjectAndGetTopicStripPrefixesAndTails()
         {
@@ -111,7 +109,6 @@ namespace GumNotes.Tests
 
     public class ReminderTests
     {
-        // J12
         [Fact]
         public void IsDueFollowsTheInterval()
         {
@@ -142,7 +139,6 @@ namespace GumNotes.Tests
 
     public class RegistryTests
     {
-        // J13
         [Fact]
         public void ValuesAreStoredReadAndCleared()
         {
@@ -198,7 +194,6 @@ namespace GumNotes.Tests
 
     public class InvitationTests
     {
-        // J14
         [Fact]
         public void RegistrationLinksAreBuiltEscapedAndLogged()
         {
@@ -235,7 +230,6 @@ namespace GumNotes.Tests
     {
         class Tallied { }
 
-        // J15
         [Fact]
         public void CryptRoundTripsAndRefusesNonBase64()
         {
@@ -245,7 +239,6 @@ namespace GumNotes.Tests
             Assert.Equal("", Crypt.Decrypt("not base64!"));
         }
 
-        // J16
         [Fact]
         public void COMSupportTalliesAddsAndReleases()
         {
@@ -260,7 +253,6 @@ namespace GumNotes.Tests
             Assert.DoesNotContain(typeof(Tallied).ToString(), COMSupport.GetOverview());
         }
 
-        // J17
         [Fact]
         public void ProcessLogItemRoundTripsAsTicksAndCopies()
         {
@@ -276,7 +268,6 @@ namespace GumNotes.Tests
             Assert.EndsWith(" 002.5s Plan", item.Copy().GetOverview());
         }
 
-        // J18
         [Fact]
         public void LoggerAppendsStampedLinesAndKeepsTheBuffer()
         {
